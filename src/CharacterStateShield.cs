@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class CharacterStateShield : CharacterState 
+{
+    public string getAnimationName()
+    {
+        return "Shield";
+    }
+
+    public void fallDown(Character character)
+    {
+        character.StartCoroutine(character.fallDown());
+    }
+
+    public void move(Character character, Vector2 direction)
+    {
+        character.move(direction);
+    }
+
+    public void hit(Character character, Vector3 direction)
+    {
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface Hittable
+{
+    void onHit(Vector3 direction);
+}

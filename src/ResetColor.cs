@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ResetColor : MonoBehaviour, Reseteable 
+{
+    public void reset()
+    {
+        GetComponent<SpriteRenderer>().color = LevelManager.instance.colorTiming.getColor();
+    }
+}

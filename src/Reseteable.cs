@@ -1,0 +1,4 @@
+public interface Reseteable
+{
+    void reset();
+}
