@@ -27,7 +27,8 @@ abstract public class ColorTiming : MonoBehaviour
 
     public Color getColor()
     {
-        return colors[current] + (colors[next] - colors[current]) * currentTime / updateTiming;
+        // Before the first Update currentTime is still infinite; the blend stays within one step.
+        return colors[current] + (colors[next] - colors[current]) * Mathf.Min(currentTime, updateTiming) / updateTiming;
     }
 
     abstract protected int getNextColor();
