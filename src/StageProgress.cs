@@ -33,10 +33,10 @@ public class StageProgress : Stage
             addProgress(deltaTime);
         }
 
-        // The stage switches first, then the win is judged, then the transition prefab gets this
-        // index.
-        LevelManager.instance.switchStage();
+        // The win is judged first, before switchStage can reset this stage when the level wraps,
+        // then the stage switches, then the transition prefab gets this index.
         checkObjetives();
+        LevelManager.instance.switchStage();
         LevelManager.instance.instantiatePrefab(data.transitionPrefab).GetComponent<StageWon>().setStageIndex(index);
     }
 
