@@ -10,7 +10,7 @@ public static class Game
     public static WorldData[] worlds;
     static WorldData menu;
     static GameObject tile;
-    static GameObject[] powers;
+    public static GameObject[] powers;
     static GameObject sign;
 
     /// <summary>
@@ -272,7 +272,7 @@ public static class Game
         title.AddComponent<LevelTitle>();
 
         GameObject cloud = make("Cloud", null, 3, 1);
-        traveler<TravelerScene>(cloud, range(1, 2)).x = range(0.5f, 0.7f);
+        traveler<TravelerScene>(cloud, range(2, 3)).x = range(0.5f, 0.7f);
         cloud.AddComponent<RespawnerY>().screenY = range(0.2f, 0.4f);
         cloud.AddComponent<Rotation>().speed = range(-10, 10);
         cloud.AddComponent<Animator>();

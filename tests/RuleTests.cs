@@ -42,7 +42,7 @@ public class RuleTests
     {
         Assert.True(stage(-1, 0).isATransitionSequence());
         Assert.False(stage(-1, 0).hasProgress());
-        StageData timed = stage(2, 3);
+        StageData timed = stage(0, 3);
         Assert.False(timed.isATransitionSequence());
         Assert.True(timed.hasProgress());
         timed.setWon(true);
