@@ -110,13 +110,13 @@ public static class Game
         GameObject go = make(name, null, 1, 1);
         go.transform.position = Vector3.up * 2;
         Character character = go.AddComponent<Character>();
-        character.force = 0.6f;
+        character.force = 0.45f;
         character.spawningDuration = 1;
         character.fallingDuration = 1;
         character.hittedDuration = 1;
         go.AddComponent<Animator>();
         Rigidbody2D body = go.AddComponent<Rigidbody2D>();
-        body.drag = 6;
+        body.drag = 4;
         body.constraints = RigidbodyConstraints2D.FreezeRotation;
         go.AddComponent<Collider2D>();
         go.SetActive(false);

@@ -196,7 +196,7 @@ public class GameTests
         float y = body.position.y, cameraY = Camera.main.transform.position.y;
         Input.buttons.Add("jump");
         Engine.Play(0.5f);
-        Assert.True(body.position.y > y + 1);
+        Assert.True(body.position.y > y + 0.5f);
         Assert.True(Camera.main.transform.position.y > cameraY);
         Input.buttons.Clear();
         Program.run("swipe -640 0");
