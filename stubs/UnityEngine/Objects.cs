@@ -12,9 +12,9 @@ namespace UnityEngine
         internal bool destroyed;
 
         // A destroyed object compares equal to null, as in the engine.
-        public static bool operator ==(Object a, Object b) => alive(a) ? ReferenceEquals(a, b) : !alive(b);
+        public static bool operator ==(Object a, Object b) => Alive(a) ? ReferenceEquals(a, b) : !Alive(b);
         public static bool operator !=(Object a, Object b) => !(a == b);
-        static bool alive(Object o) => !ReferenceEquals(o, null) && !o.destroyed;
+        static bool Alive(Object o) => !ReferenceEquals(o, null) && !o.destroyed;
 
         public static GameObject Instantiate(GameObject original, Transform parent)
         {

@@ -40,7 +40,7 @@ namespace UnityEngine
             List<Collider2D> colliders = Engine.Active<Collider2D>().Where(c => c.enabled).ToList();
             foreach (Rigidbody2D body in Engine.Active<Rigidbody2D>())
             {
-                move(body, step, colliders);
+                Move(body, step, colliders);
             }
             // As in the engine, a pair counts only where one of the two has a Rigidbody2D.
             HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
@@ -49,18 +49,18 @@ namespace UnityEngine
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
                     Collider2D a = colliders[i], b = colliders[j];
-                    if ((a.GetComponent<Rigidbody2D>() != null || b.GetComponent<Rigidbody2D>() != null) && overlap(a.box, b.box) && now.Add((a, b)) && !touching.Contains((a, b)))
+                    if ((a.GetComponent<Rigidbody2D>() != null || b.GetComponent<Rigidbody2D>() != null) && Overlap(a.box, b.box) && now.Add((a, b)) && !touching.Contains((a, b)))
                     {
                         bool trigger = a.isTrigger || b.isTrigger;
-                        send(a, b, trigger);
-                        send(b, a, trigger);
+                        Send(a, b, trigger);
+                        Send(b, a, trigger);
                     }
                 }
             }
             touching = now;
         }
 
-        static void move(Rigidbody2D body, float step, List<Collider2D> colliders)
+        static void Move(Rigidbody2D body, float step, List<Collider2D> colliders)
         {
             Vector2 v = (body.velocity + gravity * step) / (1 + step * body.drag);
             if ((body.constraints & RigidbodyConstraints2D.FreezePositionX) != 0)
@@ -93,12 +93,12 @@ namespace UnityEngine
             body.transform.position = to;
         }
 
-        static bool overlap(Bounds a, Bounds b)
+        static bool Overlap(Bounds a, Bounds b)
         {
             return Math.Abs(a.center.x - b.center.x) < (a.size.x + b.size.x) / 2 && Math.Abs(a.center.y - b.center.y) < (a.size.y + b.size.y) / 2;
         }
 
-        static void send(Collider2D target, Collider2D other, bool trigger)
+        static void Send(Collider2D target, Collider2D other, bool trigger)
         {
             foreach (MonoBehaviour script in target.GetComponents<MonoBehaviour>())
             {
