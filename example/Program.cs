@@ -93,10 +93,10 @@ public static class Program
     {
         Type type = typeof(LevelManager).Assembly.GetType(target[0]);
         int reached = 0;
-        foreach (MonoBehaviour script in Engine.Active<MonoBehaviour>().ToList())
+        foreach (MonoBehaviour script in Engine.Active<MonoBehaviour>().Where(s => type != null && type.IsInstanceOfType(s) && s.enabled).ToList())
         {
-            MethodInfo method = script.GetType().GetMethods().FirstOrDefault(m => m.Name == target[1] && m.GetParameters().Length == arguments.Length);
-            if (type != null && type.IsInstanceOfType(script) && script.enabled && script != null && method != null)
+            MethodInfo method = type.GetMethods().FirstOrDefault(m => m.Name == target[1] && m.GetParameters().Length == arguments.Length);
+            if (script != null && method != null)
             {
                 reached++;
                 try
