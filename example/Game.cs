@@ -8,7 +8,7 @@ using UnityEngine.UI;
 public static class Game
 {
     public static WorldData[] worlds;
-    static WorldData menu;
+    public static WorldData menu;
     static GameObject tile;
     public static GameObject[] powers;
     static GameObject sign;
@@ -119,7 +119,6 @@ public static class Game
         body.drag = 4;
         body.constraints = RigidbodyConstraints2D.FreezeRotation;
         go.AddComponent<Collider2D>();
-        go.SetActive(false);
         return go;
     }
 

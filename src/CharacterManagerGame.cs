@@ -31,6 +31,7 @@ public class CharacterManagerGame : CharacterManager
         {
             Character newCharacter = Instantiate(character, transform).GetComponent<Character>();
             newCharacter.init();
+            newCharacter.gameObject.SetActive(false);
             instances.Add(character, newCharacter);
         }
         current = characters[0];

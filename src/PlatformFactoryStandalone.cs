@@ -4,12 +4,12 @@ public class PlatformFactoryStandalone : PlatformFactory
 {
     public override void switchFullscreen()
     {
-        int multipleResolution = 1;
+        float multipleResolution = 1;
         if(Screen.fullScreen)
         {
-            multipleResolution = 0;
+            multipleResolution = 0.5f;
         }
-        Screen.SetResolution(Screen.resolutions[Screen.resolutions.Length - 1].width * multipleResolution, Screen.resolutions[Screen.resolutions.Length - 1].height * multipleResolution, !Screen.fullScreen);
+        Screen.SetResolution((int)(Screen.resolutions[Screen.resolutions.Length - 1].width * multipleResolution), (int)(Screen.resolutions[Screen.resolutions.Length - 1].height * multipleResolution), !Screen.fullScreen);
     }
 
     public override void checkInput()

@@ -17,7 +17,7 @@ abstract public class Traveler : Restarteable
     protected override void doRestart()
     {
         speed.reset();
-        transform.localScale = new Vector3((speed.value < 1 ? -1 : 1), 1, 1);
+        transform.localScale = new Vector3((speed.value < 0 ? -1 : 1), 1, 1);
         resetPositionX();
         foreach(Reseteable reseteable in GetComponents<Reseteable>())
         {

@@ -38,9 +38,8 @@ public class WorldData : ScriptableObject
                 }
             }
         }
-        // Integer percent, rounded down: 2 of 3 gives 66. This needs at least one stage with
-        // progress.
-        return 100*ok/total;
+        // Integer percent, rounded down: 2 of 3 gives 66. A world with no stage with progress gives 0.
+        return total == 0 ? 0 : 100*ok/total;
     }
     public void cleanProgress()
     {

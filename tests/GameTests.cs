@@ -16,6 +16,7 @@ public class GameTests
         UnityEngine.Random.InitState(1);
         Input.axes.Clear();
         Input.buttons.Clear();
+        Screen.SetResolution(1280, 720, false);
         Game.setup();
         foreach (WorldData world in Game.worlds)
         {
@@ -261,6 +262,7 @@ public class GameTests
     public void powersAreTakenOnceAndTheNewCharacterKeepsPositionAndSpeed()
     {
         LevelManager manager = startQuiet("Hills");
+        Assert.Single(Engine.Active<Character>());
         spawn("Bonus");
         Engine.Play(0.5f);
         spawn("Penalty");
@@ -330,18 +332,19 @@ public class GameTests
         Assert.Equal(0, Game.worlds[1].getProgress());
         click("StagePopup.switchPopup -3");
         Assert.Equal("0 %", text("WorldProgress"));
+        Assert.Equal(0, Game.menu.getProgress());
     }
 
     [Fact]
     public void fullScreenTogglesAtTheLargestResolutionAndEscapeQuits()
     {
         load("MainMenu");
-        Screen.fullScreen = false;
         Program.run("click LevelManager.switchFullScreen");
         Assert.True(Screen.fullScreen);
         Assert.Equal(1920, Screen.width);
         Program.run("click LevelManager.switchFullScreen");
         Assert.False(Screen.fullScreen);
+        Assert.Equal(960, Screen.width);
         Application.quitRequested = false;
         Program.run("key Escape");
         Engine.Frame();
