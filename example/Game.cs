@@ -8,7 +8,7 @@ using UnityEngine.UI;
 public static class Game
 {
     public static WorldData[] worlds;
-    public static WorldData menu;
+    static WorldData menu;
     static GameObject tile;
     public static GameObject[] powers;
     static GameObject sign;

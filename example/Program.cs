@@ -92,21 +92,18 @@ public static class Program
     static void click(string[] target, string[] arguments)
     {
         Type type = typeof(LevelManager).Assembly.GetType(target[0]);
+        MethodInfo method = type?.GetMethods().FirstOrDefault(m => m.Name == target[1] && m.GetParameters().Length == arguments.Length);
         int reached = 0;
-        foreach (MonoBehaviour script in Engine.Active<MonoBehaviour>().Where(s => type != null && type.IsInstanceOfType(s) && s.enabled).ToList())
+        foreach (MonoBehaviour script in Engine.Active<MonoBehaviour>().Where(s => method != null && type.IsInstanceOfType(s) && s.enabled).ToList())
         {
-            MethodInfo method = type.GetMethods().FirstOrDefault(m => m.Name == target[1] && m.GetParameters().Length == arguments.Length);
-            if (script != null && method != null)
+            reached++;
+            try
             {
-                reached++;
-                try
-                {
-                    method.Invoke(script, arguments.Select((a, i) => Convert.ChangeType(a, method.GetParameters()[i].ParameterType, CultureInfo.InvariantCulture)).ToArray());
-                }
-                catch (TargetInvocationException e)
-                {
-                    Engine.Report(e.InnerException);
-                }
+                method.Invoke(script, arguments.Select((a, i) => Convert.ChangeType(a, method.GetParameters()[i].ParameterType, CultureInfo.InvariantCulture)).ToArray());
+            }
+            catch (TargetInvocationException e)
+            {
+                Engine.Report(e.InnerException);
             }
         }
         if (reached == 0)

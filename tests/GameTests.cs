@@ -332,7 +332,6 @@ public class GameTests
         Assert.Equal(0, Game.worlds[1].getProgress());
         click("StagePopup.switchPopup -3");
         Assert.Equal("0 %", text("WorldProgress"));
-        Assert.Equal(0, Game.menu.getProgress());
     }
 
     [Fact]

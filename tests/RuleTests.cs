@@ -60,5 +60,7 @@ public class RuleTests
         stages[3].setWon(true);
         WorldData world = new WorldData { levels = new LevelData[] { new LevelData { stages = stages } } };
         Assert.Equal(66, world.getProgress());
+        world.levels[0].stages = new StageData[] { stages[0] };
+        Assert.Equal(0, world.getProgress());
     }
 }
