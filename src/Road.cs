@@ -20,7 +20,7 @@ public class Road : MonoBehaviour
         // getFxX divides by this speed, so the tile's Traveler minimum speed must be nonzero.
         speed = tilePrefab.GetComponent<Traveler>().speed.min;
         initRoadTiles();
-        fx = new Fx(0, 0, 0f, 0f, 0f);
+        fx = new Fx(0, 0, 0, 0, 0);
     }
     public void updateFx(Fx nextFx)
     {

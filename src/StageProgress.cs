@@ -17,7 +17,7 @@ public class StageProgress : Stage
     {
         // Each frame moves the bar 1/32 of the way to progress/duration. From 0 toward 1, the
         // first frame gives 0.03125.
-        progressBar.localScale = new Vector3((31f * progressBar.localScale.x + 1f * progress / duration) / 32f, 1, 1);
+        progressBar.localScale = new Vector3((31f * progressBar.localScale.x + progress / duration) / 32f, 1, 1);
     }
 
     IEnumerator switchStage()

@@ -9,6 +9,6 @@ public class Utils
             return "";
         }
         // Keeps the last digits, zero-padded: (7,2) gives "07" and (123,2) gives "23".
-        return getDigitsNumber((int)Mathf.Floor(number / 10), digits - 1) + number % 10;
+        return getDigitsNumber(number / 10, digits - 1) + number % 10;
     }
 }
