@@ -18,13 +18,13 @@ public class Character : MonoBehaviour, Hittable
 
 	private void Update ()
     {
-        float height = road.getHeightFx(transform.position.x);
-        Camera.main.transform.position += Vector3.up * (transform.position.y + height + LevelManager.instance.screenHeight / 4 - 2 * Camera.main.transform.position.y) / 8;
-        if (height > transform.position.y + 3 * this.height)
+        float roadHeight = road.getHeightFx(transform.position.x);
+        Camera.main.transform.position += Vector3.up * (transform.position.y + roadHeight + LevelManager.instance.screenHeight / 4 - 2 * Camera.main.transform.position.y) / 8;
+        if (roadHeight > transform.position.y + 3 * height)
         {
             state.fallDown(this);
         }
-        if(body.velocity.y > 0 && transform.position.y - height + this.height / 2 > LevelManager.instance.screenHeight)
+        if(body.velocity.y > 0 && transform.position.y - roadHeight + height / 2 > LevelManager.instance.screenHeight)
         {
             body.velocity += Vector2.down * body.velocity.y;
         }

@@ -39,11 +39,11 @@ public class StageTransition : Stage
         }
 
         // Popups come from the first spawnable group, so at least one group is required.
-        GameObject[] ts = data.spawnables[0].prefabs;
+        GameObject[] popups = data.spawnables[0].prefabs;
 
-        if (currentPopup < ts.Length)
+        if (currentPopup < popups.Length)
         {
-            popup = Instantiate(ts[currentPopup], transform);
+            popup = Instantiate(popups[currentPopup], transform);
             animator.Play("In");
         }
         else
