@@ -46,12 +46,10 @@ public class Road : MonoBehaviour
     private void initRoadTiles()
     {
 
-        float offset = LevelManager.instance.screenWidth;
-
         TravelerRoad firstTile = null;
         TravelerRoad previousTile = null;
 
-        for (float x = 0; x < offset; x += distanceBetweenTiles)
+        for (float x = 0; x < LevelManager.instance.screenWidth; x += distanceBetweenTiles)
         {
             TravelerRoad currentTile = Instantiate(tilePrefab, Vector3.left * x, Quaternion.identity, transform).GetComponent<TravelerRoad>();
 
