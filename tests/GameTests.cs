@@ -185,9 +185,9 @@ public class GameTests
     }
 
     [Fact]
-    public void axisJumpAndSwipePushTheCharacterAndTheCameraFollows()
+    public void axisJumpAndSwipePushTheCharacterTheCameraFollowsAndAJumpStopsAtTheScreenHeight()
     {
-        startQuiet("Hills");
+        LevelManager manager = startQuiet("Hills");
         Engine.Play(1);
         Transform body = character().transform;
         Input.axes["horizontal"] = 1;
@@ -199,6 +199,8 @@ public class GameTests
         Engine.Play(0.5f);
         Assert.True(body.position.y > y + 0.5f);
         Assert.True(Camera.main.transform.position.y > cameraY);
+        Engine.Play(5);
+        Assert.True(body.position.y < manager.road.getHeightFx(body.position.x) + manager.screenHeight + 1);
         Input.buttons.Clear();
         Program.run("swipe -640 0");
         Assert.True(character().GetComponent<Rigidbody2D>().velocity.x < -3);
